@@ -124,6 +124,12 @@ namespace IsolineSegmentation
             }
         }
 
+        private void propertyGrid1_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
+        {
+            // The segmenters' display settings are edited here, so the view shows them at once.
+            meshView1.Invalidate();
+        }
+
         private void buttonShowHideRightPanel_Click(object sender, EventArgs e)
         {
             splitContainer1.Panel2Collapsed = !splitContainer1.Panel2Collapsed;
@@ -216,6 +222,8 @@ namespace IsolineSegmentation
             IsolineSegmenter segmenter = new IsolineSegmenter(meshView1.MeshRecord.Mesh);
             meshView1.MeshRecord.AlgorithmObjects.Add(segmenter);
             meshView1.MeshRecord.IsolineSegmenter = segmenter;
+            propertyGrid1.Refresh();
+            meshView1.Invalidate();
         }
 
         private void CreateRandomWalkSegmenter()
@@ -232,6 +240,8 @@ namespace IsolineSegmentation
                 RandomWalkSegmenter segmenter = new RandomWalkSegmenter(meshView1.MeshRecord.Mesh, options);
                 meshView1.MeshRecord.AlgorithmObjects.Add(segmenter);
                 meshView1.MeshRecord.RandomWalkSegmenter = segmenter;
+                propertyGrid1.Refresh();
+                meshView1.Invalidate();
             }
         }
 

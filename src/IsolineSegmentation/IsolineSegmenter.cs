@@ -111,6 +111,56 @@ namespace IsolineSegmentation
         int[] segmentation;
 
         /// <summary>
+        /// Finds the feature vertices, solves one concavity-aware harmonic field per feature, and
+        /// labels each vertex with the feature whose field is largest there.
+        /// </summary>
+        public unsafe IsolineSegmenter(Mesh mesh)
+        {
+            this.mesh = mesh;
+            this.options = new Options();
+
+            gaussianCurvature = ComputeGaussianCurvature();
+            concaveVertices = FindConcaveVertices();
+            featureVertices = FindFeatureVertices();
+
+            // The Laplacian rows weigh up to about 10^5, so a tenfold weight lets the constraint
+            // rows hold each field near 1 at its feature and the Laplacian draw it to 0 elsewhere.
+            constraintConstant = 1e6;
+
+            Program.OutputText("Factorize...", true);
+            int vcount = mesh.VertexCount;
+            ccsA = new CCSMatrix(BuildMatrixA());
+            ccsATA = ccsA.TransposeMultiplySelf();
+            solver = Factorization(ccsATA);
+
+            // BuildMatrixA adds the constraint rows in increasing vertex index.
+            int[] constraintOrder = (int[])featureVertices.Clone();
+            Array.Sort(constraintOrder);
+            solution = new double[featureVertices.Length][];
+            for (int i = 0; i < featureVertices.Length; i++)
+            {
+                Program.OutputText("Solve harmonic field " + i + "...", true);
+                double[] b = new double[ccsA.RowSize];
+                b[vcount + Array.IndexOf(constraintOrder, featureVertices[i])] = constraintConstant;
+                double[] ATb = ccsA.TransposeMultiply(b);
+                double[] x = new double[vcount];
+                fixed (double* px = x, pATb = ATb)
+                    Solve(solver, px, pATb);
+                LinearNormalizeVector(x);
+                solution[i] = x;
+            }
+            FreeSolver(solver);
+            solver = null;
+
+            segmentation = new int[vcount];
+            for (int v = 0; v < vcount; v++)
+                for (int i = 1; i < solution.Length; i++)
+                    if (solution[i][v] > solution[segmentation[v]][v])
+                        segmentation[v] = i;
+            Program.OutputText("Done.", true);
+        }
+
+        /// <summary>
         /// Angle defect per vertex: 2π minus the sum of the corner angles that meet there. A flat
         /// interior vertex gives 0; a cube corner (three right angles, 1.5π) gives 0.5π.
         /// </summary>
@@ -619,11 +669,18 @@ namespace IsolineSegmentation
             }
         }
 
-        unsafe void DrawSegmentation()
+        void DrawSegmentation()
         {
             if (featureVertices == null) return;
             if (segmentation == null) return;
-            Mesh m = mesh;
+            DrawSegmentation(mesh, segmentation);
+        }
+
+        /// <summary>
+        /// Draws each vertex as a point coloured by its label.
+        /// </summary>
+        internal static unsafe void DrawSegmentation(Mesh m, int[] segmentation)
+        {
             Gl.glColor3f(1, 0.4f, 0.4f);
             Gl.glPointSize(4);
 
