@@ -124,7 +124,7 @@ namespace IsolineSegmentation
             }
         }
 
-        private void propertyGrid1_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
+        private void propertyGrid1_PropertyValueChanged(object sender, PropertyValueChangedEventArgs e)
         {
             // The segmenters' display settings are edited here, so the view shows them at once.
             meshView1.Invalidate();

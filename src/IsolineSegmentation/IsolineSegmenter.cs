@@ -123,8 +123,8 @@ namespace IsolineSegmentation
             concaveVertices = FindConcaveVertices();
             featureVertices = FindFeatureVertices();
 
-            // The Laplacian rows weigh up to about 10^5, so a tenfold weight lets the constraint
-            // rows hold each field near 1 at its feature and the Laplacian draw it to 0 elsewhere.
+            // The Laplacian rows weigh up to about 10^5; ten times that holds each field at 1 on
+            // its own feature and at 0 on the others.
             constraintConstant = 1e6;
 
             Program.OutputText("Factorize...", true);
