@@ -199,7 +199,7 @@ namespace IsolineSegmentation
             double scale = PixelsPerUnit();
             Gl.glMatrixMode(Gl.GL_PROJECTION);
             Gl.glLoadIdentity();
-            Gl.glOrtho(-width / 2 / scale, width / 2 / scale, -height / 2 / scale, height / 2 / scale, -depth, depth);
+            Gl.glOrtho(-width / 2.0 / scale, width / 2.0 / scale, -height / 2.0 / scale, height / 2.0 / scale, -depth, depth);
             Gl.glMatrixMode(Gl.GL_MODELVIEW);
             Gl.glLoadIdentity();
             Gl.glLightfv(Gl.GL_LIGHT0, Gl.GL_POSITION, new float[] { 0, 0, 1, 0 });
