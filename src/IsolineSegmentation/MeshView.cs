@@ -86,21 +86,21 @@ namespace IsolineSegmentation
         /// </summary>
         Matrix4d ModelViewMatrix()
         {
-            Mesh m = meshRecord.Mesh;
-            Vector3d min = new Vector3d(double.MaxValue, double.MaxValue, double.MaxValue);
-            Vector3d max = new Vector3d(double.MinValue, double.MinValue, double.MinValue);
-            for (int i = 0; i < m.VertexCount; i++)
+            double[] pos = meshRecord.Mesh.VertexPos;
+            double[] min = new double[] { double.MaxValue, double.MaxValue, double.MaxValue };
+            double[] max = new double[] { double.MinValue, double.MinValue, double.MinValue };
+            for (int i = 0; i < pos.Length; i++)
             {
-                Vector3d p = new Vector3d(m.VertexPos, i * 3);
-                min = new Vector3d(Math.Min(min.x, p.x), Math.Min(min.y, p.y), Math.Min(min.z, p.z));
-                max = new Vector3d(Math.Max(max.x, p.x), Math.Max(max.y, p.y), Math.Max(max.z, p.z));
+                min[i % 3] = Math.Min(min[i % 3], pos[i]);
+                max[i % 3] = Math.Max(max[i % 3], pos[i]);
             }
-            double radius = (max - min).Length() / 2;
+            double radius = (new Vector3d(max, 0) - new Vector3d(min, 0)).Length() / 2;
             Matrix4d fit = Matrix4d.IdentityMatrix();
-            fit.Element[0] = fit.Element[5] = fit.Element[10] = 1 / radius;
-            fit.Element[12] = -(min.x + max.x) / 2 / radius;
-            fit.Element[13] = -(min.y + max.y) / 2 / radius;
-            fit.Element[14] = -(min.z + max.z) / 2 / radius;
+            for (int k = 0; k < 3; k++)
+            {
+                fit.Element[k * 5] = 1 / radius;
+                fit.Element[12 + k] = -(min[k] + max[k]) / 2 / radius;
+            }
             return meshRecord.CurrentTransformation * fit;
         }
 

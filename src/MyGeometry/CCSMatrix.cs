@@ -88,7 +88,7 @@ namespace MyGeometry
         /// </summary>
         public CCSMatrix TransposeMultiplySelf()
         {
-            SparseMatrix rows = new SparseMatrix(rowSize, 0);
+            SparseMatrix rows = new SparseMatrix(rowSize, columnSize);
             for (int j = 0; j < columnSize; j++)
                 for (int k = colIndex[j]; k < colIndex[j + 1]; k++)
                     rows.AddElement(rowIndex[k], j, values[k]);
