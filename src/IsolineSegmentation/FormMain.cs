@@ -118,9 +118,10 @@ namespace IsolineSegmentation
         {
             if (tabControlMain.SelectedTab != null)
             {
-                // Removing the tab changes the selection, and SelectedIndexChanged then updates
-                // the view and property grid.
+                // Closing the first of several tabs leaves the selected index at 0, so
+                // SelectedIndexChanged does not fire; the view and property grid are updated here.
                 tabControlMain.TabPages.Remove(tabControlMain.SelectedTab);
+                tabControlMain_SelectedIndexChanged(tabControlMain, EventArgs.Empty);
             }
         }
 
@@ -187,9 +188,9 @@ namespace IsolineSegmentation
                 string fullname = openFileDlg.FileName;
                 string shortname = Path.GetFileName(fullname);
 
-                StreamReader sr = new StreamReader(fullname);
-                MyGeometry.Mesh mesh = new MyGeometry.Mesh(sr);
-                sr.Close();
+                MyGeometry.Mesh mesh;
+                using (StreamReader sr = new StreamReader(fullname))
+                    mesh = new MyGeometry.Mesh(sr);
 
                 MeshRecord record = new MeshRecord(mesh);
                 record.Filename = fullname;
@@ -243,6 +244,7 @@ namespace IsolineSegmentation
                 propertyGrid1.Refresh();
                 meshView1.Invalidate();
             }
+            dlg.Dispose();
         }
 
         /// <summary>

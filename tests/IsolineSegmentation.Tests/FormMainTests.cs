@@ -45,7 +45,7 @@ namespace IsolineSegmentation.Tests
         }
 
         [Fact]
-        public void TabsShowTheirRecordAndClosingTheLastEmptiesTheView()
+        public void TabsShowTheirRecordAndClosingOneShowsTheNextOrNone()
         {
             using (FormMain form = new FormMain())
             {
@@ -62,8 +62,11 @@ namespace IsolineSegmentation.Tests
                 Assert.Same(second, view.MeshRecord);
                 Assert.Same(second, grid.SelectedObject);
 
+                // Closing the first tab leaves the selected index at 0, and the second shows.
+                tabs.SelectedIndex = 0;
                 Click(form, "buttonCloseModel");
-                Assert.Same(first, view.MeshRecord);
+                Assert.Same(second, view.MeshRecord);
+                Assert.Same(second, grid.SelectedObject);
                 Click(form, "buttonCloseModel");
                 Assert.Null(view.MeshRecord);
                 Assert.Null(grid.SelectedObject);
