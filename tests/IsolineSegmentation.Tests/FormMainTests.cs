@@ -55,13 +55,17 @@ namespace IsolineSegmentation.Tests
                 PropertyGrid grid = TestMeshes.Field<PropertyGrid>(form, "propertyGrid1");
                 MeshRecord first = new MeshRecord(TestMeshes.Dumbbell());
                 MeshRecord second = new MeshRecord(TestMeshes.Dumbbell());
+                MeshRecord third = new MeshRecord(TestMeshes.Dumbbell());
                 tabs.TabPages.Add(new TabPage("first") { Tag = first });
                 tabs.TabPages.Add(new TabPage("second") { Tag = second });
+                tabs.TabPages.Add(new TabPage("third") { Tag = third });
 
-                tabs.SelectedIndex = 1;
+                tabs.SelectedIndex = 2;
+                Assert.Same(third, view.MeshRecord);
+                Assert.Same(third, grid.SelectedObject);
+
+                Click(form, "buttonCloseModel");
                 Assert.Same(second, view.MeshRecord);
-                Assert.Same(second, grid.SelectedObject);
-
                 // Closing the first tab leaves the selected index at 0, and the second shows.
                 tabs.SelectedIndex = 0;
                 Click(form, "buttonCloseModel");
