@@ -152,12 +152,22 @@ namespace IsolineSegmentation
             FreeSolver(solver);
             solver = null;
 
-            segmentation = new int[vcount];
-            for (int v = 0; v < vcount; v++)
-                for (int i = 1; i < solution.Length; i++)
-                    if (solution[i][v] > solution[segmentation[v]][v])
-                        segmentation[v] = i;
+            segmentation = LabelByLargest(solution);
             Program.OutputText("Done.", true);
+        }
+
+        /// <summary>
+        /// Labels each vertex with the index of the field that is largest there; ties go to the
+        /// lower index.
+        /// </summary>
+        internal static int[] LabelByLargest(double[][] fields)
+        {
+            int[] ret = new int[fields[0].Length];
+            for (int v = 0; v < ret.Length; v++)
+                for (int i = 1; i < fields.Length; i++)
+                    if (fields[i][v] > fields[ret[v]][v])
+                        ret[v] = i;
+            return ret;
         }
 
         /// <summary>

@@ -42,14 +42,7 @@ namespace IsolineSegmentation
 
             seedVertices = FindSeedVertices();
             double[][] weights = ComputeEdgeWeights();
-            double[][] probability = ComputeProbabilities(weights);
-
-            int vcount = mesh.VertexCount;
-            segmentation = new int[vcount];
-            for (int v = 0; v < vcount; v++)
-                for (int s = 1; s < seedVertices.Length; s++)
-                    if (probability[s][v] > probability[segmentation[v]][v])
-                        segmentation[v] = s;
+            segmentation = IsolineSegmenter.LabelByLargest(ComputeProbabilities(weights));
         }
 
         /// <summary>
