@@ -214,10 +214,10 @@ namespace IsolineSegmentation
                 ret[v3] += theta3;
             }
 
-            double pi = Math.PI * 2;
+            double twoPi = Math.PI * 2;
             // Abs drops the sign, so peaks and saddles with the same defect look alike.
             for (int i = 0; i < vcount; i++)
-                ret[i] = Math.Abs(ret[i] - pi);
+                ret[i] = Math.Abs(ret[i] - twoPi);
 
             return ret;
         }
