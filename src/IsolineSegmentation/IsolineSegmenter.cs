@@ -467,11 +467,9 @@ namespace IsolineSegmentation
                 double f = 1;
                 double dRow = 0;
 
-                double temp = Math.Sqrt(gaussianCurvature[i]);
-                temp = gaussianCurvature[i];
                 // High curvature gives a small weight, so the field can change quickly there. The
                 // 0.001 keeps a flat vertex finite: f = 1000.
-                f = 1 / (temp + 0.001);
+                f = 1 / (gaussianCurvature[i] + 0.001);
 
                 // Non-concave vertices get 100 times stiffer, which pushes the field's variation
                 // into concave regions. Example: a flat, non-concave vertex with valence 6 gets
