@@ -841,8 +841,7 @@ namespace IsolineSegmentation
         {
             if (destinationType == typeof(string) && value is IsolineSegmenter)
             {
-                IsolineSegmenter d = (IsolineSegmenter)value;
-                return d.ToString();
+                return value.ToString();
             }
             return base.ConvertTo(context, culture, value, destinationType);
         }

@@ -32,8 +32,7 @@ namespace MyGeometry
         {
             if (destinationType == typeof(string) && value is Deformer)
             {
-                Deformer d = (Deformer)value;
-                return d.ToString();
+                return value.ToString();
             }
             return base.ConvertTo(context, culture, value, destinationType);
         }
